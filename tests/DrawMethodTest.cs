@@ -18,7 +18,7 @@ public class DrawMethodTest
         };
         action(new Dictionary<string, string> { ["color"] = "#FF8000" }, d, new List<ulong>());
 
-        // a = 90: the end faces stand at x = DKW1 = 8, y = ±5; P = 45 tilts z by -(x - 8 + 4 + 3), the tops lie 2√2 higher.
+        // a = 90: the faces stand at y = ±5, x from 8 back to 3; P = 45 puts the bottom at z = -(x - Hc + Hc - W) = 1 - x, the top 2√2 higher.
         // Turned by 90° about Z, (x, y) becomes (-y, x); then moved by (100, 200, 30).
         double r = 2 * Math.Sqrt(2);
         var expected = new[] { 95.0, 105 }.SelectMany(x => new[] {
