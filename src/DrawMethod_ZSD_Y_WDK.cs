@@ -65,28 +65,28 @@ namespace DrawMethod_ZSD_Y_WDK
                     ulong pl1 = CCreateObject.CreatePline(ref p1[0], p1.Length, true);
                     ulong pl2 = CCreateObject.CreatePline(ref p2[0], p2.Length, true);
                     ulong[] plIds = { pl1, pl2 };
-                    ulong slid1 = CCreateObject.LoftSolid(ref plIds[0], plIds.Length);
+                    ulong solid = CCreateObject.LoftSolid(ref plIds[0], plIds.Length);
 
                     CCreateObject.ObjectDelete(pl1);
                     CCreateObject.ObjectDelete(pl2);
                     // 对放样实体进行坐标变换
-                    CCreateObject.ObjectTransform_Z(slid1, B);
-                    CCreateObject.ObjectMove(slid1, new Point(0, 0, 0), new Point(x, y, z));
+                    CCreateObject.ObjectTransform_Z(solid, B);
+                    CCreateObject.ObjectMove(solid, new Point(0, 0, 0), new Point(x, y, z));
 
 
                     foreach (KeyValuePair<string, string> kv in s)
                     {
                         //图纸上记录参数值
-                        Tools.AddXData(slid1, kv.Key, kv.Value);
+                        Tools.AddXData(solid, kv.Key, kv.Value);
                     }
                     foreach (KeyValuePair<string, double> kv in d)
                     {
                         //图纸上记录参数值
-                        Tools.AddXData(slid1, kv.Key, kv.Value.ToString());
+                        Tools.AddXData(solid, kv.Key, kv.Value.ToString());
                     }
                     // 设置实体颜色
                     Color myColor = (Color)new System.Web.UI.WebControls.WebColorConverter().ConvertFromString(s["color"]);
-                    Tools.SetObjectColor(slid1, (int)myColor.R, (int)myColor.G, (int)myColor.B);
+                    Tools.SetObjectColor(solid, (int)myColor.R, (int)myColor.G, (int)myColor.B);
 
                 }
             );
