@@ -86,7 +86,7 @@ namespace DrawMethod_ZSD_Y_WDK
                     }
                     // 设置实体颜色
                     Color myColor = (Color)new System.Web.UI.WebControls.WebColorConverter().ConvertFromString(s["color"]);
-                    Tools.SetObjectColor(solid, (int)myColor.R, (int)myColor.G, (int)myColor.B);
+                    Tools.SetObjectColor(solid, myColor.R, myColor.G, myColor.B);
 
                 }
             );
