@@ -37,8 +37,6 @@ namespace DrawMethod_ZSD_Y_WDK
 
                     double L2 = K + (DKL * Math.Tan(Math.PI / 2 - a) / 2);
                     double L1 = K - (DKL * Math.Tan(Math.PI / 2 - a) / 2);
-                    double P1 = P;
-                    double P2 = P;
                     double Hc1 = Hc / Math.Sin(a);
                     double Hc2 = (Hc - W) / Math.Sin(a);
                     double M1 = Hc1+ (DKL * Math.Tan(Math.PI / 2 - a) / 2);
@@ -49,16 +47,16 @@ namespace DrawMethod_ZSD_Y_WDK
                     double B = d["北偏角"] + a - Math.PI / 2;
                     //获取两侧端面必要的关键点
                     Point[] p1 = new Point[] {
-                                new Point((L2), 0.5 * DKL,  DKH / Math.Cos(P1) - ((L2 - M1 + Hc2) * Math.Tan(P1))),
-                                new Point((L2), 0.5 * DKL, -(L2 - M1 + Hc2) * Math.Tan(P1)),
-                                new Point((L2 - N), 0.5 * DKL, -(L2 - M1 + Hc2 - N)* Math.Tan(P1)),
-                                new Point((L2 - N2), 0.5 * DKL, DKH / Math.Cos(P1) - (L2 - M1 + Hc2 - N2) * Math.Tan(P1))
+                                new Point((L2), 0.5 * DKL,  DKH / Math.Cos(P) - ((L2 - M1 + Hc2) * Math.Tan(P))),
+                                new Point((L2), 0.5 * DKL, -(L2 - M1 + Hc2) * Math.Tan(P)),
+                                new Point((L2 - N), 0.5 * DKL, -(L2 - M1 + Hc2 - N)* Math.Tan(P)),
+                                new Point((L2 - N2), 0.5 * DKL, DKH / Math.Cos(P) - (L2 - M1 + Hc2 - N2) * Math.Tan(P))
                     };
                     Point[] p2 = new Point[] {
-                                new Point((L1), -0.5 * DKL , DKH / Math.Cos(P2) -((L1  - M2 + Hc2) * Math.Tan(P2))),
-                                new Point((L1), -0.5 * DKL , -(L1  - M2 + Hc2) * Math.Tan(P2)),
-                                new Point((L1  - N), -0.5 * DKL ,- (L1  - M2 + Hc2 - N) * Math.Tan(P2)),
-                                new Point((L1 - N2), -0.5 * DKL , DKH / Math.Cos(P2) -((L1  - M2 + Hc2 - N2) * Math.Tan(P2)))};
+                                new Point((L1), -0.5 * DKL , DKH / Math.Cos(P) -((L1  - M2 + Hc2) * Math.Tan(P))),
+                                new Point((L1), -0.5 * DKL , -(L1  - M2 + Hc2) * Math.Tan(P)),
+                                new Point((L1  - N), -0.5 * DKL ,- (L1  - M2 + Hc2 - N) * Math.Tan(P)),
+                                new Point((L1 - N2), -0.5 * DKL , DKH / Math.Cos(P) -((L1  - M2 + Hc2 - N2) * Math.Tan(P)))};
 
                     // 由两侧端面放样生成实体
 
